@@ -23,9 +23,9 @@ namespace UI
             {
                 case CPUMode.Reset: textInfo.Text = "RESET"; break;
                 case CPUMode.Run: textInfo.Text = "RUNNING"; break;
-                // In Halt the status text depends on memory protect: Read shows READING, anything
+                // In Load the status text depends on memory protect: Enabled shows READING, anything
                 // else LOADING. SetMPMode repeats this rule and the two must stay in step.
-                case CPUMode.Halt: if (Presenter.MemoryProtect == MemoryProtect.Read) textInfo.Text = "READING";
+                case CPUMode.Load: if (Presenter.MemoryProtect == MemoryProtect.Enabled) textInfo.Text = "READING";
                     else textInfo.Text = "LOADING"; break;
             }
         }
@@ -35,12 +35,12 @@ namespace UI
             controlKeys.SetMPState(this.Presenter.MemoryProtect);
 
             // update text display
-            if(Presenter.CPUMode==CPUMode.Halt && Presenter.MemoryProtect==MemoryProtect.Read)textInfo.Text = "READING";
-                else if (Presenter.CPUMode ==  CPUMode.Halt)textInfo.Text = "LOADING"; 
+            if(Presenter.CPUMode==CPUMode.Load && Presenter.MemoryProtect==MemoryProtect.Enabled)textInfo.Text = "READING";
+                else if (Presenter.CPUMode ==  CPUMode.Load)textInfo.Text = "LOADING"; 
         }
         public void SetInputState(object sender, EventArgs e) {
             if (this.InvokeRequired) { Invoke(new EventHandler(SetInputState),sender,e); return; }
-            if (Presenter.InputState == InputState.On) { buttonINP.BackColor = Color.LimeGreen; } else { buttonINP.BackColor = Color.ForestGreen; }
+            if (Presenter.InputState == InputState.Down) { buttonINP.BackColor = Color.LimeGreen; } else { buttonINP.BackColor = Color.ForestGreen; }
         }
         public void SetDisplay(object sender, EventArgs e) {
             if (this.InvokeRequired) { Invoke(new EventHandler(SetDisplay),sender,e); return; }
@@ -68,8 +68,8 @@ namespace UI
         }
 
         private void controlKeys_MPClicked(object sender, EventArgs e) {
-            // Toggles between Read and Write; any other value becomes Read.
-            if (Presenter.MemoryProtect == MemoryProtect.Read) { Presenter.MemoryProtect = MemoryProtect.Write; } else Presenter.MemoryProtect = MemoryProtect.Read;
+            // Toggles between Enabled and Disabled; any other value becomes Enabled.
+            if (Presenter.MemoryProtect == MemoryProtect.Enabled) { Presenter.MemoryProtect = MemoryProtect.Disabled; } else Presenter.MemoryProtect = MemoryProtect.Enabled;
         }
 
         private void controlKeys_CPUModeClicked(object sender, CPUModeEventArgs e) {
@@ -93,11 +93,11 @@ namespace UI
 
         #region Button Handlers
         /// <summary>
-        /// The input button is momentary: the state is On only while the mouse is held down and
-        /// returns to Off on release.
+        /// The input button is momentary: the state is Down only while the mouse is held down and
+        /// returns to Up on release.
         /// </summary>
-        private void buttonINP_MouseDown(object sender, MouseEventArgs e) { Presenter.InputState = InputState.On; }
-        private void buttonINP_MouseUp(object sender, MouseEventArgs e) { Presenter.InputState = InputState.Off; }
+        private void buttonINP_MouseDown(object sender, MouseEventArgs e) { Presenter.InputState = InputState.Down; }
+        private void buttonINP_MouseUp(object sender, MouseEventArgs e) { Presenter.InputState = InputState.Up; }
         #endregion
 
         #region Options Panel
