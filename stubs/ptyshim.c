@@ -3,7 +3,6 @@
  * only those ioctls succeed on a terminal that refuses them; every other call is passed on. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
-#include <errno.h>
 #include <stdarg.h>
 #include <sys/ioctl.h>
 #include <unistd.h>
@@ -26,7 +25,6 @@ int ioctl(int fd, unsigned long request, ...) {
         if (request == TIOCMGET) {
             *(int *)arg = 0;
         }
-        errno = 0;
         result = 0;
     }
     return result;

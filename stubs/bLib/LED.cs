@@ -12,10 +12,6 @@ namespace bLib.Controls
     {
         private bool active;
 
-        public LED() {
-            SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.ResizeRedraw, true);
-        }
-
         public bool Active {
             get { return active; }
             set {
