@@ -1,9 +1,8 @@
 #!/usr/bin/env python3
 """Stand-in for the board behind the serial link: opens a pseudo-terminal in raw mode, writes its
 device path into SerialPort.txt in the current directory (where SerialControlPort reads it),
-prints each two-character command or byte it receives and answers it with one line, as the
-board does: GO is answered RU; LD, RE, ID, IU, MW, MP and data bytes are echoed. Runs until
-stopped."""
+prints each two-character command or byte it receives and echoes it as one line, as the
+board does. Runs until stopped."""
 import os
 import tty
 
@@ -18,5 +17,5 @@ while True:
     received += os.read(master, 1).decode('ascii', 'replace')
     if len(received) == 2:
         print(received, flush=True)
-        os.write(master, (('RU' if received == 'GO' else received) + '\n').encode('ascii'))
+        os.write(master, (received + '\n').encode('ascii'))
         received = ''

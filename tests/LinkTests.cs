@@ -71,12 +71,13 @@ namespace Tests
             StartSerial(out port);
             List<string> states = new List<string>();
             // "" reads the reply to the Presenter's RE.
-            foreach (string command in new[] { "", "GO", "LD", "MW", "MP", "ID", "IU", "5a" }) {
+            foreach (string command in new[] { "", "RU", "RE", "GO", "LD", "MW", "MP", "ID", "IU", "5a" }) {
                 port.WriteData(command);
                 Reply(port);
                 states.Add(port.CPUMode + " " + port.MemoryProtect + " " + port.InputState + " " + port.Data);
             }
-            Assert.Equal(new[] { "Reset Enabled Up ", "Run Enabled Up ", "Load Enabled Up ", "Load Disabled Up ",
+            Assert.Equal(new[] { "Reset Enabled Up ", "Run Enabled Up ", "Reset Enabled Up ", "Run Enabled Up ",
+                "Load Enabled Up ", "Load Disabled Up ",
                 "Load Enabled Up ", "Load Enabled Down ", "Load Enabled Up ", "Load Enabled Up 5A" }, states);
             port.Stop();
         }

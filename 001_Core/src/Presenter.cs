@@ -104,7 +104,7 @@ namespace Core {
 
         protected virtual void DoRead() {
             // Memory protect is turned off and load mode is selected before any byte is sent, and
-            // both are restored after the file ends.
+            // both are restored after the file ends, or fails to read or write.
             this.MemoryProtect = MemoryProtect.Disabled;
             Thread.Sleep(125);
             this.CPUMode = CPUMode.Load;
@@ -113,39 +113,43 @@ namespace Core {
             string currentWord = string.Empty;
             bool shouldProcessFirst = true;
 
-            while (!reader.EndOfStream) {
-                data = reader.ReadLine();
-                // Only Intel HEX lines whose record type ends in 0 are used, which includes data
-                // records (00). Characters from index 9 up to the last two are the data field,
-                // skipping the start code, count, address, type and the checksum.
-                if ((data != string.Empty) && (data[0] == ':') &&
-                    (data[8] == '0')) {
-                    for (int i = 9; i < (data.Length - 2); i++) {
-                        // Hex digits are paired across the whole file; for example
-                        // ":02000000ABCD.." sends "AB", then "CD".
-                        if (shouldProcessFirst) {
-                            currentWord = data[i].ToString();
-                            shouldProcessFirst = false;
-                        }
-                        else {
-                            currentWord += data[i].ToString();
-                            model.WriteData(currentWord);
-                            Thread.Sleep(50);
-                            // Only the simulation gets an input button press after each byte; on
-                            // real hardware nothing here presses the button.
-                            if (model.GetType() == typeof(OfflineControlPort)) {
-                                this.InputState = InputState.Down;
-                                Thread.Sleep(150);
-                                this.InputState = InputState.Up;
+            try {
+                while (!reader.EndOfStream) {
+                    data = reader.ReadLine();
+                    // Only Intel HEX lines whose record type ends in 0 are used, which includes data
+                    // records (00). Characters from index 9 up to the last two are the data field,
+                    // skipping the start code, count, address, type and the checksum.
+                    if ((data != string.Empty) && (data[0] == ':') &&
+                        (data[8] == '0')) {
+                        for (int i = 9; i < (data.Length - 2); i++) {
+                            // Hex digits are paired across the whole file; for example
+                            // ":02000000ABCD.." sends "AB", then "CD".
+                            if (shouldProcessFirst) {
+                                currentWord = data[i].ToString();
+                                shouldProcessFirst = false;
                             }
-                            shouldProcessFirst = true;
+                            else {
+                                currentWord += data[i].ToString();
+                                model.WriteData(currentWord);
+                                Thread.Sleep(50);
+                                // Only the simulation gets an input button press after each byte; on
+                                // real hardware nothing here presses the button.
+                                if (model.GetType() == typeof(OfflineControlPort)) {
+                                    this.InputState = InputState.Down;
+                                    Thread.Sleep(150);
+                                    this.InputState = InputState.Up;
+                                }
+                                shouldProcessFirst = true;
+                            }
                         }
                     }
                 }
             }
-            reader.Close();
-            this.CPUMode = CPUMode.Reset;
-            this.MemoryProtect = MemoryProtect.Enabled;
+            finally {
+                reader.Close();
+                this.CPUMode = CPUMode.Reset;
+                this.MemoryProtect = MemoryProtect.Enabled;
+            }
         }
     }
 }

@@ -38,6 +38,9 @@ namespace Core {
                             this.InputState = InputState.Down;
                         }
                         break;
+                    case 'G':
+                        this.CPUMode = CPUMode.Run;
+                        break;
                     // Only the first letter is checked, so any reply starting with L selects Load.
                     case 'L':
                         this.CPUMode = CPUMode.Load;
@@ -67,7 +70,7 @@ namespace Core {
         }
 
         /// <summary>
-        /// Stored but not used by WriteData, which always waits a fixed 125 ms.
+        /// Milliseconds WriteData waits after each character; 125 unless set.
         /// </summary>
         public int CharacterDelay { get; set; }
 
@@ -139,8 +142,8 @@ namespace Core {
             foreach (char c in data) {
                 // Promote any lowercase letters to uppercase
                 serialPort.Write(c.ToString().ToUpperInvariant());
-                // One character per 125 ms, so a two-character command takes about 250 ms.
-                Thread.Sleep(125);
+                // Waits CharacterDelay ms after each character.
+                Thread.Sleep(CharacterDelay);
             }
         }
     }
