@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Jobs 8 and 9: the serial link against the board stand-in (the test command preloads the
+    /// The serial link against the board stand-in (the test command preloads the
     /// pseudo-terminal shim), the parallel link against the inpout32 stand-in.
     /// </summary>
     public class LinkTests : IDisposable

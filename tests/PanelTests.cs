@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Jobs 1-7 through MainView, Presenter and OfflineControlPort, joined as Program joins them.
+    /// The panel through MainView, Presenter and OfflineControlPort, joined as Program joins them.
     /// </summary>
     public class PanelTests : IDisposable
     {
