@@ -57,7 +57,7 @@ namespace UI
 
             // Matches the Reset label that SetCPUMode shows, so the panel reads consistently
             // before the first mode change.
-            textInfo.Text = "RESET";            // intialize textbox
+            textInfo.Text = "RESET";            // initialize textbox
 
             // Hook button and keypad events
             this.keypad.ValueChanged += new EventHandler(keypad_ValueChanged);
@@ -83,9 +83,8 @@ namespace UI
         #region File Handling
         // load object code
         private void File_Click(object sender, EventArgs e) {
-            DialogResult r = openFileDialog.ShowDialog();
             // Cancelling the dialog loads nothing.
-            if (r == DialogResult.OK) {
+            if (openFileDialog.ShowDialog() == DialogResult.OK) {
                 Presenter.LoadFromFile(openFileDialog.FileName);
             }
         }
